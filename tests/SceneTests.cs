@@ -34,6 +34,11 @@ public class SceneTests
 		return int.Parse(sprite.spriteName.Substring(1));
 	}
 
+	static string[] Row(Scene scene, int row)
+	{
+		return new[] { scene.Record[row, 0].spriteName, scene.Record[row, 1].spriteName, scene.Record[row, 2].spriteName };
+	}
+
 	static void Round(Scene scene)
 	{
 		Assert.True(scene.Click(scene.ButtonShake));
@@ -98,12 +103,12 @@ public class SceneTests
 		Assert.True(scene.ButtonShake.activeSelf);
 		Assert.False(scene.ButtonOpen.activeSelf);
 		Assert.Equal(Faces[Face(m.Toa1)] + "," + Faces[Face(m.Toa2)] + "," + Faces[Face(m.Toa3)], m.LabelDetail2.text);
-		Assert.Equal(first, new[] { scene.Record[5, 0].spriteName, scene.Record[5, 1].spriteName, scene.Record[5, 2].spriteName });
+		Assert.Equal(first, Row(scene, 5));
 		Assert.Null(scene.RecordLabel[4].text);
 
 		Round(scene);
-		Assert.Equal(new[] { m.Toa1.spriteName, m.Toa2.spriteName, m.Toa3.spriteName }, new[] { scene.Record[5, 0].spriteName, scene.Record[5, 1].spriteName, scene.Record[5, 2].spriteName });
-		Assert.Equal(first, new[] { scene.Record[4, 0].spriteName, scene.Record[4, 1].spriteName, scene.Record[4, 2].spriteName });
+		Assert.Equal(new[] { m.Toa1.spriteName, m.Toa2.spriteName, m.Toa3.spriteName }, Row(scene, 5));
+		Assert.Equal(first, Row(scene, 4));
 		Assert.Equal(tag, scene.RecordLabel[4].text);
 	}
 
