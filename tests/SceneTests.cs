@@ -6,25 +6,25 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs of ../shared/JOBS.md through the example's scene. One class, as the engine stand-in
+/// The game played through the example's scene. One class, as the engine stand-in
 /// is static.
 /// </summary>
 public class SceneTests
 {
 	static readonly string[] Faces = { "", "หนึ่ง", "สอง", "สาม", "สี่", "ห้า", "หก" };
 
-	static string Console(Action action)
+	static string ConsoleOutput(Action action)
 	{
-		TextWriter before = System.Console.Out;
+		TextWriter before = Console.Out;
 		StringWriter output = new StringWriter();
-		System.Console.SetOut(output);
+		Console.SetOut(output);
 		try
 		{
 			action();
 		}
 		finally
 		{
-			System.Console.SetOut(before);
+			Console.SetOut(before);
 		}
 		return output.ToString();
 	}
@@ -64,7 +64,7 @@ public class SceneTests
 		GameObject panel = scene.Manager.PanelKatip;
 		panel.transform.position = new Vector3(1, 2, 3);
 		scene.Frame();
-		string output = Console(() =>
+		string output = ConsoleOutput(() =>
 		{
 			Assert.True(scene.Click(scene.ButtonShake));
 			bool moved = false;
@@ -156,7 +156,7 @@ public class SceneTests
 	public void NineKeOpensTheStorePage()
 	{
 		Scene scene = new Scene();
-		string output = Console(() => Assert.True(scene.Click(scene.NineKe)));
+		string output = ConsoleOutput(() => Assert.True(scene.Click(scene.NineKe)));
 		Assert.Contains("market://details?id=com.melvenia.nineke", output);
 	}
 
